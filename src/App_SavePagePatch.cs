@@ -85,7 +85,7 @@ namespace WKorean.Patches
                     var osField = typeof(OS_Window).GetField("os", BindingFlags.NonPublic | BindingFlags.Instance);
                     if (osField != null)
                     {
-                        OS_Manager os = osField.GetValue(window) as OS_Manager;
+                        OS_Manager.OS_Manager os = osField.GetValue(window) as OS_Manager.OS_Manager;
                         if (os != null)
                         {
                             os.messageManager.CreateMessage(message_Packet);

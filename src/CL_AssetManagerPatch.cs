@@ -1,4 +1,3 @@
-using BepInEx.Bootstrap;
 using HarmonyLib;
 using System.Collections.Generic;
 using System.Reflection;

@@ -1,7 +1,6 @@
 using HarmonyLib;
 using TMPro;
 using UnityEngine;
-using UnityEngine.UIElements;
 
 namespace WKorean.Patches
 {
@@ -31,7 +30,7 @@ namespace WKorean.Patches
         /// Initialize rather than before it.
         /// </summary>
         [HarmonyPostfix]
-        private static void Initialize_Postfix(OS_File __instance, OS_Filesystem.FileInfo info, OS_Folder folder, OS_Manager osMan)
+        private static void Initialize_Postfix(OS_File __instance, OS_Filesystem.FileInfo info, OS_Folder folder, OS_Manager.OS_Manager osMan)
         {
             if (__instance.itemName == "Untitled Disk")
             {

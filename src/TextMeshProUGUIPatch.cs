@@ -2,7 +2,6 @@ using TMPro;
 using UnityEngine;
 using HarmonyLib;
 using System;
-using DevAccess.UIHandlers.ModalWindows;
 
 namespace WKorean.Patches
 {

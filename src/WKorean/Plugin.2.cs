@@ -1,31 +1,22 @@
 using WKorean.Patches;
 using BepInEx;
 using BepInEx.Logging;
-using DevAccess.UIHandlers.ModalWindows;
-using Febucci.UI.Effects;
 using HarmonyLib;
 using System;
 using TMPro;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using static GameController.FadeInOut;
-using static UnityEngine.GUIStyle;
 
 namespace WKorean
 {
-    [BepInPlugin(MyPluginInfo.PLUGIN_GUID, MyPluginInfo.PLUGIN_NAME, MyPluginInfo.PLUGIN_VERSION)]
-    public class Plugin : BaseUnityPlugin
+    public partial class Plugin : BaseUnityPlugin
     {
         /// <summary>
-        /// Static so patch classes can log through Plugin.mls; it is assigned in Awake before
-        /// PatchAll, so a patch never runs while it is still null.
+        /// The last step of Awake, once the assets are loaded and the log source exists.
         /// </summary>
-        internal static ManualLogSource mls;
-
-        private void Awake()
+        private void ApplyPatches()
         {
-            mls = BepInEx.Logging.Logger.CreateLogSource("WKorean");
             mls.LogInfo("P-Space Backup 로딩.\nmod @modder");
             try
             {

@@ -12,13 +12,17 @@ using HarmonyLib;
 namespace WKorean
 {
     [BepInPlugin(modGUID, modName, modVersion)]
-    public class Plugin : BaseUnityPlugin
+    public partial class Plugin : BaseUnityPlugin
     {
         private const string modGUID = "ExampleAuthor.WKorean";
         private const string modName = "WKorean";
         private const string modVersion = "1.0.5";
         private readonly Harmony harmony = new Harmony(Plugin.modGUID);
         private static Plugin Instance;
+        /// <summary>
+        /// Static so patch classes can log through Plugin.mls; it is assigned in Awake before
+        /// PatchAll, so a patch never runs while it is still null.
+        /// </summary>
         public static ManualLogSource mls;
         public static AssetBundle Bundle; // 우리가 만드는 에셋번들
 
@@ -63,6 +67,7 @@ namespace WKorean
         /// </summary>
         private void Awake()
         {
+            Plugin.mls = BepInEx.Logging.Logger.CreateLogSource(Plugin.modGUID);
             if (Plugin.Instance == null)
             {
                 Plugin.Instance = this;
@@ -75,7 +80,6 @@ namespace WKorean
 
             TextureReplacer.Setup();
 
-            Plugin.mls = BepInEx.Logging.Logger.CreateLogSource(Plugin.modGUID);
             Plugin.mls.LogInfo("WKorean is loaded");
 
             // Makes TextMeshPro break Korean lines at the spaces between words rather than between
@@ -83,7 +87,7 @@ namespace WKorean
             TMP_Settings.useModernHangulLineBreakingRules = true;
 
             // Applies every [HarmonyPatch] class in this assembly, such as MessagePatch.
-            Harmony.CreateAndPatchAll(Assembly.GetExecutingAssembly());
+            ApplyPatches();
         }
     
         private void LoadAssets()
