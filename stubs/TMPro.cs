@@ -7,7 +7,7 @@ namespace TMPro
 {
     public enum AtlasPopulationMode { Static, Dynamic }
 
-    public enum TextOverflowModes { Overflow, Ellipsis, Truncate }
+    public enum TextOverflowModes { Overflow, Ellipsis }
 
     public class TMP_Character { }
 

@@ -158,8 +158,6 @@ namespace UnityEngine
 
     public class TextAsset : Object
     {
-        public TextAsset() { }
-
         public TextAsset(string text) { this.text = text; }
 
         public string text { get; }

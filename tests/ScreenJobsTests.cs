@@ -29,6 +29,7 @@ namespace WKorean.Tests
                 {
                     t.gameObject.AddComponent<RectTransform>().sizeDelta = new Vector2(400, 60);
                     t.text = "";
+                    t.overflowMode = TextOverflowModes.Ellipsis;
                 });
                 Host.Set(page, "window", window);
             });
