@@ -3,7 +3,6 @@
 // handed and write the English text the patches expect to find. Private fields are the ones the
 // game's scenes and databases fill.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using Febucci.UI.Core;
 using TMPro;
@@ -97,7 +96,6 @@ public class CL_UIManager : MonoBehaviour
 
 public class CL_GameManager : MonoBehaviour
 {
-    [Serializable]
     public class DeathType
     {
         public string name;
