@@ -30,12 +30,12 @@ namespace WKorean.Patches
             InputField inputField = inputFieldField.GetValue(__instance) as InputField;
             if (inputField != null)
             {
-                // A limit of 0 means no limit, so the longer markup string is not cut off.
-                inputField.characterLimit = 0;
                 switch (inputField.text)
                 {
                     case "Perks & Upgrades":
                         {
+                            // A limit of 0 means no limit, so the longer markup string is not cut off.
+                            inputField.characterLimit = 0;
                             // Rich text must be enabled, or the size tags would show literally.
                             inputField.textComponent.supportRichText = true;
                             // Both the field and its display component are set so the shown text
@@ -47,6 +47,7 @@ namespace WKorean.Patches
 
                     case "Biological Backup":
                         {
+                            inputField.characterLimit = 0;
                             inputField.textComponent.supportRichText = true;
                             inputField.text = $"<size=8>생체 백업</size>";
                             inputField.textComponent.text = $"<size=8>생체 백업</size>";

@@ -460,7 +460,7 @@ namespace WKorean.Patches
                     __instance.text = "세션 통계";
                     break;
                 case "BEST STATS  ":
-                    __instance.text = "BEST STATS  ";
+                    __instance.text = "최고 기록  ";
                     break;
                 case "SESSION":
                     __instance.text = "세션";
