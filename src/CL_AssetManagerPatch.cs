@@ -12,12 +12,11 @@ namespace WKorean.Patches
     class CL_AssetManagerPatch
     {
         /// <summary>
-        /// Runs after Initialize, so the database lists are populated; the method name says Prefix
-        /// but the attribute makes it a postfix.
+        /// Runs after Initialize, so the database lists are populated.
         /// </summary>
         [HarmonyPostfix]
         [HarmonyPatch(nameof(CL_AssetManager.Initialize))]
-        private static void Initialize_Prefix(CL_AssetManager __instance)
+        private static void Initialize_Postfix(CL_AssetManager __instance)
         {
             // The databases list is private, so it is read through reflection; if the field is
             // renamed this lookup returns null and nothing is translated.

@@ -7,12 +7,9 @@ namespace WKorean.Patches
     [HarmonyPatch(typeof(UI_PageHolder))]
     class UI_PageHolderPatch
     {
-        /// <summary>
-        /// The method is named Prefix but is marked as a postfix, so it runs after Start.
-        /// </summary>
         [HarmonyPostfix]
         [HarmonyPatch("Start")]
-        static void Start_Prefix(UI_PageHolder __instance)
+        static void Start_Postfix(UI_PageHolder __instance)
         {
             InitializeTranslatedText(__instance);
         }
