@@ -5,7 +5,7 @@ using TMPro;
 namespace WKorean.Patches
 {
     [HarmonyPatch(typeof(CL_ProgressionManager))]
-    class UI_CL_ProgressionManagerPatch
+    class CL_ProgressionManagerPatch
     {
         /// <summary>
         /// Runs before Initialize so that the translated strings are already set when the unlocks
