@@ -33,8 +33,7 @@ namespace WKorean.Patches
             FieldInfo isLoadingDisksField = typeof(DiskController).GetField("isLoadingDisks", BindingFlags.Instance | BindingFlags.NonPublic);
             FieldInfo osField = typeof(DiskController).GetField("os", BindingFlags.Instance | BindingFlags.NonPublic);
             MethodInfo method = typeof(DiskController).GetMethod("CreateDiskContents", BindingFlags.Instance | BindingFlags.NonPublic);
-            // A local snapshot of the flag; the field itself is what other calls read, so both are
-            // updated together below.
+            // The flag as it stands when this call starts; other calls read the field itself.
             bool isLoadingDisks = (bool)isLoadingDisksField.GetValue(__instance);
             OS_Manager.OS_Manager os = osField.GetValue(__instance) as OS_Manager.OS_Manager;
 
@@ -44,7 +43,6 @@ namespace WKorean.Patches
                 {
                     yield break;
                 }
-                isLoadingDisks = true;
                 // Set on the instance right away so that a call starting during the half-second
                 // wait sees the load in progress.
                 isLoadingDisksField.SetValue(__instance, true);
@@ -60,8 +58,8 @@ namespace WKorean.Patches
                 message_Packet.data.Add("1");
                 Message_Manager.Message message = os.messageManager.CreateMessage(message_Packet);
                 OS_Manager.OS_Manager.soundPlayer.PlaySound("os:floppy-load");
-                // Loops until the message reference becomes null; nothing in this method assigns
-                // it, so the exit depends on that reference being cleared elsewhere.
+                // Loops until the loading message is closed: a destroyed message compares equal to
+                // null.
                 while (message != null)
                 {
                     yield return null;
@@ -75,7 +73,6 @@ namespace WKorean.Patches
                 os.messageManager.CreateMessage(message_Packet);
                 // The flag is cleared before CreateDiskContents runs, so a new load can start
                 // while the contents are being built.
-                isLoadingDisks = false;
                 isLoadingDisksField.SetValue(__instance, false);
                 // Builds the disk contents only after the dialogs; if Invoke throws, the flag has
                 // already been cleared.

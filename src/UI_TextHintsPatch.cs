@@ -31,10 +31,8 @@ namespace WKorean.Patches
         /// </summary>
         private static void TranslateText(UI_TextHints __instance)
         {
-            FieldInfo originalTextField = typeof(UI_TextHints).GetField("originalText", BindingFlags.NonPublic | BindingFlags.Instance);
             FieldInfo textField = typeof(UI_TextHints).GetField("text", BindingFlags.NonPublic | BindingFlags.Instance);
             TMP_Text text = textField.GetValue(__instance) as TMP_Text;
-            string originalText = originalTextField.GetValue(__instance) as string;
 
             // Hints are matched by game object name, so renaming an object in the scene silently
             // leaves its hint in English.

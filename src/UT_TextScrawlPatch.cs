@@ -33,7 +33,6 @@ namespace WKorean.Patches
             FieldInfo fieldInfo = typeof(UT_TextScrawl).GetField("typing", BindingFlags.NonPublic | BindingFlags.Instance);
             if (fieldInfo != null)
             {
-                bool typing = (bool)fieldInfo.GetValue(__instance);
                 // Whole messages must match exactly, including a leading red color tag, so each
                 // colored variant has its own case.
                 switch (s)
@@ -116,7 +115,6 @@ namespace WKorean.Patches
                 s = UI_TextHints.GetHintText(s);
                 __instance.typewriter.StopDisappearingText();
                 __instance.typewriter.ShowText(s);
-                typing = true;
                 // Stops the scrawl's coroutines after showing the text here, so a typing coroutine
                 // started earlier on this object does not write over it.
                 __instance.StopAllCoroutines();
