@@ -25,7 +25,7 @@ namespace WKorean.Patches
         private static void InitializeTranslatedText(TMP_Text ___titleText, Tooltip ___tooltip, Perk ___perk)
         {
             // Logs each perk's name; a null name is logged as an empty string.
-            Plugin.mls.LogInfo((___perk.name) ?? "");
+            Plugin.mls.LogInfo(___perk.name ?? "");
             // Title and tooltip are rebuilt from the perk itself, so whatever title and
             // description the perk holds are shown, at size 10.
             ___titleText.text = "<size=10>" + ___perk.title + "</size>";

@@ -40,8 +40,8 @@ namespace WKorean.Patches
                             inputField.textComponent.supportRichText = true;
                             // Both the field and its display component are set so the shown text
                             // matches even before the field refreshes.
-                            inputField.text = $"<size=8>특전 및 업그레이드</size>";
-                            inputField.textComponent.text = $"<size=8>특전 및 업그레이드</size>";
+                            inputField.text = "<size=8>특전 및 업그레이드</size>";
+                            inputField.textComponent.text = "<size=8>특전 및 업그레이드</size>";
                         }
                         break;
 
@@ -49,8 +49,8 @@ namespace WKorean.Patches
                         {
                             inputField.characterLimit = 0;
                             inputField.textComponent.supportRichText = true;
-                            inputField.text = $"<size=8>생체 백업</size>";
-                            inputField.textComponent.text = $"<size=8>생체 백업</size>";
+                            inputField.text = "<size=8>생체 백업</size>";
+                            inputField.textComponent.text = "<size=8>생체 백업</size>";
 
                         }
                         break;
